@@ -101,8 +101,10 @@ public class UIScript : MonoBehaviour
 			}
 
 			Time.timeScale = 0;
-			// This stops later Update calls, but the rest of this frame still runs.
+			// This stops later Update calls; returning keeps the rest of this frame from setting
+			// timeScale back to 1.
 			this.enabled = false;
+			return;
 		}
 		if(!LevelFailed)
 		{
