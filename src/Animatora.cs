@@ -53,7 +53,9 @@ public class Animatora : MonoBehaviour
 		        float step1 = speed * Time.deltaTime;
 	            transform.position = Vector3.MoveTowards(transform.position , Target1.position, step1);
 
-	            _me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(Target1.position - _me.position), Time.deltaTime * 9.0f);
+	            // At the target the look vector is zero, so the heading is kept.
+	            if (_me.position != Target1.position)
+	                _me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(Target1.position - _me.position), Time.deltaTime * 9.0f);
 	            // Only the yaw is kept, so the walker stays upright even when Target1 is higher or
 	            // lower.
 	            _me.eulerAngles = new Vector3(0.0f, _me.eulerAngles.y, 0.0f);
@@ -64,7 +66,7 @@ public class Animatora : MonoBehaviour
 
 
 
-		if(dist1 < 3.5 && Application.loadedLevelName != "Finish"  )
+		if(counter == 1 && dist1 < 3.5 && Application.loadedLevelName != "Finish"  )
 		{
 			counter = 2 ;
 

@@ -4,7 +4,8 @@ public class Buttons : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		
+		SW = Screen.width;
+		SH = Screen.height;
 	}
 	
 	// Update is called once per frame
@@ -48,11 +49,10 @@ public class Buttons : MonoBehaviour {
 	bool DestroyBannerAd = true;
 
 	/// <summary>
-	/// Captured once when the object is created, so the layout does not follow later resolution
-	/// changes.
+	/// Captured once at Start, so the layout does not follow later resolution changes.
 	/// </summary>
-	float SW = Screen.width;
-	float SH = Screen.height; 
+	float SW;
+	float SH; 
 
 
 	void OnGUI()

@@ -104,6 +104,8 @@ public class CarPickUp : MonoBehaviour
             RCCCam.GetComponent<RCCCameraOrbit>().enabled = false;
 
             Invoke("Picked", 3f);
+            // Disabling the collider ends further trigger calls, so Picked is scheduled from one step only.
+            GetComponent<Collider>().enabled = false;
 
         }
         else if (other.gameObject.name == "Collision Detect" && fullT == false && speed.speed < 1.0f && ApplyBrakes == false)

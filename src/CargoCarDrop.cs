@@ -56,8 +56,8 @@ public class CargoCarDrop : MonoBehaviour {
 
 	void OnTriggerStay(Collider other) 
 	{
-		// Runs on every physics step while inside. The handbrake branch is checked before the hint
-		// branch.
+		// Runs on every physics step while inside, until a handbrake stop switches the collider off.
+		// The handbrake branch is checked before the hint branch.
 		if(other.gameObject.name == "Collision Detect" && speed.speed < 1.0f && RCCCarControllerV2.handbrakeInput == 1 )
 					{
 
@@ -71,6 +71,8 @@ public class CargoCarDrop : MonoBehaviour {
 			RCCCam.GetComponent<RCCCameraOrbit>().enabled = false ;
 			RCCCarToDeactive.GetComponent<RCCCarControllerV2>().enabled = false ;
 			Invoke("Picked" , 3f);
+			// Disabling the collider ends further trigger calls, so Picked is scheduled from one step only.
+			GetComponent<Collider>().enabled = false;
 
 		}
 		else if(other.gameObject.name == "Collision Detect" && speed.speed < 1.0f && ApplyBrakes == false)

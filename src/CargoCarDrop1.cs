@@ -72,6 +72,8 @@ public class CargoCarDrop1 : MonoBehaviour {
 			RCCCam.GetComponent<RCCCarCamera>().enabled = false ;
 			RCCCam.GetComponent<RCCCameraOrbit>().enabled = false ;
 			Invoke("Picked" , 3f);
+			// Disabling the collider ends further trigger calls, so Picked is scheduled from one step only.
+			GetComponent<Collider>().enabled = false;
 
 		}
 		else if(other.gameObject.name == "Collision Detect" && speed.speed < 1.0f && ApplyBrakes == false)

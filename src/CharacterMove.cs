@@ -27,7 +27,9 @@ public class CharacterMove : MonoBehaviour {
             float step1 = speed * Time.deltaTime;
             transform.position = Vector3.MoveTowards(transform.position, Target1.position, step1);
 
-            _me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(Target1.position - _me.position), Time.deltaTime * 9.0f);
+            // At the target the look vector is zero, so the heading is kept.
+            if (_me.position != Target1.position)
+                _me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(Target1.position - _me.position), Time.deltaTime * 9.0f);
             // Only the yaw is kept, so the character stays upright.
             _me.eulerAngles = new Vector3(0.0f, _me.eulerAngles.y, 0.0f);
 
@@ -39,7 +41,9 @@ public class CharacterMove : MonoBehaviour {
             float step2 = speed * Time.deltaTime;
             transform.position = Vector3.MoveTowards(transform.position, Target2.position, step2);
 
-            _me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(Target2.position - _me.position), Time.deltaTime * 9.0f);
+            // At the target the look vector is zero, so the heading is kept.
+            if (_me.position != Target2.position)
+                _me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(Target2.position - _me.position), Time.deltaTime * 9.0f);
             _me.eulerAngles = new Vector3(0.0f, _me.eulerAngles.y, 0.0f);
 
 		}

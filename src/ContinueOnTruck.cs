@@ -30,6 +30,8 @@ public class ContinueOnTruck : MonoBehaviour {
 			RCCCam.GetComponent<RCCCarCamera>().enabled = false ;
 			RCCCam.GetComponent<RCCCameraOrbit>().enabled = false ;
 			Invoke("Loaded" , 3f);
+			// Disabling the collider ends further trigger calls, so Loaded is scheduled from one step only.
+			GetComponent<Collider>().enabled = false;
 		}
 	}
 

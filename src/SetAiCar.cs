@@ -17,7 +17,9 @@ public class SetAiCar : MonoBehaviour {
 		float step = speed * Time.deltaTime;
 		transform.position = Vector3.MoveTowards (transform.position, target.position, step);
 
-		transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (target.position - transform.position), Time.deltaTime * 9.0f);
+		// At the waypoint the look vector is zero, so the heading is kept.
+		if (transform.position != target.position)
+			transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (target.position - transform.position), Time.deltaTime * 9.0f);
 		// Only the yaw is kept, so the car stays upright.
 		transform.eulerAngles = new Vector3 (0.0f, transform.eulerAngles.y, 0.0f);
 	}

@@ -194,6 +194,10 @@ public class UIScript : MonoBehaviour
 	
 	public void Menu()
 	{
+		// As in Replay, the static flags are cleared so the next level starts clean.
+		LevelComplete = false;
+		LevelFailed = false;
+		isPause = false;
 		Application.LoadLevel(0);
 	}
 	

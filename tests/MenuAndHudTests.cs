@@ -165,8 +165,10 @@ public class HudTests : Scene
 		Assert.Equal (4, Application.loadedLevel);
 		Assert.Equal (0, Time.timeSinceLevelLoad);
 
+		UIScript.LevelComplete = UIScript.LevelFailed = true;
 		ui.Menu ();
 		Assert.Equal (0, Application.loadedLevel);
+		Assert.False (UIScript.LevelComplete || UIScript.LevelFailed);
 	}
 
 	[Fact]

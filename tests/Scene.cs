@@ -29,10 +29,19 @@ public abstract class Scene
 		return GameObject.Find (name) != null;
 	}
 
-	/// <summary>What physics sends while other stays in the zone's trigger.</summary>
+	/// <summary>What physics sends in one step while other stays in the zone's trigger: nothing once the zone's collider is off.</summary>
 	protected static void Stay (Component zone, Component other)
 	{
-		zone.gameObject.SendMessage ("OnTriggerStay", other);
+		if (zone.GetComponent<Collider> ().enabled)
+			zone.gameObject.SendMessage ("OnTriggerStay", other);
+	}
+
+	/// <summary>Other stands in the zone for two physics steps, a frame apart.</summary>
+	protected static void Hold (Component zone, Component other)
+	{
+		Stay (zone, other);
+		Host.Frame ();
+		Stay (zone, other);
 	}
 
 	/// <summary>A player car: controller, body and the speed that the zones read.</summary>

@@ -112,9 +112,11 @@ public class WalkerTests : Scene
 	public void InTheFinishSceneTheWalkerStaysOut ()
 	{
 		Application.LoadLevel ("Finish");
+		walker.Target1.position = new Vector3 (10, 0, 0);
 		Host.Run (4);
 		Assert.True (Shown ("Passenger"));
-		Assert.Equal (10, walker.transform.position.z);
+		Assert.Equal (10, walker.transform.position.x);
+		Assert.InRange (walker.transform.eulerAngles.y, 89, 91);
 		Assert.False (fader.sceneEnding);
 	}
 }
@@ -126,24 +128,26 @@ public class MoverTests : Scene
 	{
 		var mover = Add<CharacterMove> ("Walker");
 		mover.Target1 = Obj ("Target1").transform;
-		mover.Target1.position = new Vector3 (0, 0, 10);
+		mover.Target1.position = new Vector3 (10, 0, 0);
 		mover.Target2 = Obj ("Target2").transform;
-		mover.Target2.position = new Vector3 (10, 0, 0);
 		mover.speed = 5;
 		var counter = Add<CharaterCounter> ("Counter");
 		counter.Script1 = mover;
 		var civilman = Add<BoxCollider> ("Civilman");
 		civilman.gameObject.tag = "civilman";
 		Host.Frame ();
-		Assert.Equal (0.1f, mover.transform.position.z, 3);
+		Assert.Equal (0.1f, mover.transform.position.x, 3);
 
+		// Arrived, it waits there facing the way it walked.
 		counter.gameObject.SendMessage ("OnTriggerEnter", Add<BoxCollider> ("Car"));
-		Host.Frame ();
-		Assert.Equal (0.2f, mover.transform.position.z, 3);
+		Host.Run (2.5f);
+		Assert.Equal (10, mover.transform.position.x, 3);
+		Assert.InRange (mover.transform.eulerAngles.y, 89, 91);
 		counter.gameObject.SendMessage ("OnTriggerEnter", civilman);
-		Host.Frame ();
+		Host.Run (2.5f);
 		Assert.Equal (2, mover.counter);
-		Assert.True (mover.transform.position.x > 0);
+		Assert.Equal (0, mover.transform.position.x, 3);
+		Assert.InRange (mover.transform.eulerAngles.y, 269, 271);
 	}
 
 	[Fact]
@@ -161,8 +165,8 @@ public class MoverTests : Scene
 		Assert.Equal (5, car.transform.position.z, 3);
 
 		trigger.gameObject.SendMessage ("OnTriggerEnter", car);
-		Host.Run (1);
-		Assert.True (car.transform.position.x > 3);
+		Host.Run (3);
+		Assert.Equal (10, car.transform.position.x, 3);
 		Assert.InRange (car.transform.eulerAngles.y, 100, 170);
 
 		trigger.gameObject.SendMessage ("OnTriggerEnter", car);

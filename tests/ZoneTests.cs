@@ -97,6 +97,7 @@ public class CarZoneTests : Scene
 	ContinueOnTruck Marker (string name, string insideSedan, RCCCarCameraConfig sedan)
 	{
 		var marker = Add<ContinueOnTruck> (name);
+		marker.gameObject.AddComponent<BoxCollider> ();
 		marker.InsideSedan1 = GameObject.Find (insideSedan);
 		marker.speed = sedan;
 		marker.x = fader;
@@ -109,6 +110,7 @@ public class CarZoneTests : Scene
 	CarPickUp Zone (string name, RCCCarCameraConfig sedan)
 	{
 		var zone = Add<CarPickUp> (name);
+		zone.gameObject.AddComponent<BoxCollider> ();
 		zone.a = marker1;
 		zone.speed = truck;
 		zone.x = fader;
@@ -126,13 +128,13 @@ public class CarZoneTests : Scene
 
 	void PickUp (CarPickUp zone)
 	{
-		Stay (zone, detect);
+		Hold (zone, detect);
 		Host.Run (3.1f);
 	}
 
 	void Load (ContinueOnTruck marker)
 	{
-		Stay (marker, detect);
+		Hold (marker, detect);
 		Host.Run (3.1f);
 	}
 
@@ -142,7 +144,7 @@ public class CarZoneTests : Scene
 		Assert.False (Shown ("Sedan1 (Inside)") || Shown ("Sedan2 (Inside)") || Shown ("CircularLightWall (Inside 1)") || Shown ("CircularLightWall (Inside 2)"));
 		Assert.False (Control (sedan1).enabled);
 
-		Stay (zone1, detect);
+		Hold (zone1, detect);
 		Assert.False (Control (truck).enabled || Control (truck).canControl || Control (truck).engineRunning);
 		Assert.False (cam.GetComponent<RCCCarCamera> ().enabled);
 		Host.Run (3.1f);
@@ -206,6 +208,7 @@ public class CarDropTests : Scene
 		var drop = Add<CargoCarDrop> ("Drop 1");
 		var drop1 = Add<CargoCarDrop1> ("Drop 2");
 		foreach (var (zone, sedan) in new (Component, string)[] { (drop, "Sedan2"), (drop1, "Sedan1") }) {
+			zone.gameObject.AddComponent<BoxCollider> ();
 			var car = Car (sedan, false).gameObject;
 			car.SetActive (false);
 			foreach (var (field, value) in new (string, object)[] { ("speed", truck), ("x", fader), ("RCCCarToActive", car), ("RCCCarToDeactive", truck.gameObject), ("RCCCam", cam) })
@@ -216,7 +219,7 @@ public class CarDropTests : Scene
 		Assert.Equal (0, PlayerPrefs.GetInt ("FG"));
 		RCCCarControllerV2.handbrakeInput = 1;
 
-		Stay (drop, detect);
+		Hold (drop, detect);
 		Assert.False (truck.GetComponent<RCCCarControllerV2> ().canControl || truck.GetComponent<RCCCarControllerV2> ().engineRunning);
 		Host.Run (2.9f);
 		Assert.False (Shown ("Sedan2"));
@@ -226,9 +229,9 @@ public class CarDropTests : Scene
 		Assert.Same (sedan2.transform, cam.GetComponent<RCCCamManager> ().target);
 		Assert.True (Shown ("Sedan1 (Inside)") && !Shown ("Sedan2 (Inside)") && !Shown ("Drop 1"));
 
-		Stay (drop1, detect);
+		Hold (drop1, detect);
 		Host.Run (3.1f);
-		Assert.True (Shown ("Sedan1"));
+		Assert.True (GameObject.Find ("Sedan1").GetComponent<RCCCarControllerV2> ().engineRunning);
 		Assert.False (Shown ("Sedan1 (Inside)") || Shown ("Drop 2"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("FG"));
 	}
