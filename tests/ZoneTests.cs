@@ -231,7 +231,7 @@ public class CarDropTests : Scene
 
 		Hold (drop1, detect);
 		Host.Run (3.1f);
-		Assert.True (GameObject.Find ("Sedan1").GetComponent<RCCCarControllerV2> ().engineRunning);
+		Assert.True (Shown ("Sedan1") && GameObject.Find ("Sedan1").GetComponent<RCCCarControllerV2> ().engineRunning);
 		Assert.False (Shown ("Sedan1 (Inside)") || Shown ("Drop 2"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("FG"));
 	}
