@@ -73,7 +73,7 @@ public class Animatora : MonoBehaviour
 
 
 
-			anim = GetComponent<Animation>() as Animation;          
+			anim = GetComponent<Animation>();          
 
 
 

@@ -20,12 +20,10 @@ public class BulletCollision : MonoBehaviour {
 		if(other.gameObject.tag == "ground")
 		{
 			Debug.Log("X");
-			GameObject PlaneRagdollInstance ;
-			PlaneRagdollInstance = Instantiate(PlaneRagdoll , transform.position ,transform.rotation ) as GameObject;
+			Instantiate(PlaneRagdoll , transform.position ,transform.rotation );
 			Destroy(this.gameObject);
 
-			GameObject ExplosionPlaneInstance ;
-			ExplosionPlaneInstance = Instantiate(Explosion , transform.position ,transform.rotation ) as GameObject;
+			GameObject ExplosionPlaneInstance = Instantiate(Explosion , transform.position ,transform.rotation );
 			Destroy(ExplosionPlaneInstance , 6.5f);
 
 		}

@@ -62,8 +62,8 @@ public class ColisionParticle : MonoBehaviour
 				Healthbar.size = Healthbar.size + 0.3f;
 			}
 
-			var effectInsWood = (GameObject)Instantiate(Metal_effectPrefab, effectPosition, effectRotation);
-			Destroy (effectInsWood, 0.45f);
+			var effectInstance = Instantiate(Metal_effectPrefab, effectPosition, effectRotation);
+			Destroy (effectInstance, 0.45f);
 			GetComponent<AudioSource>().PlayOneShot(MetalSound,1);
 		}
 	}
