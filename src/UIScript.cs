@@ -59,7 +59,6 @@ public class UIScript : MonoBehaviour
 			timer -= Time.deltaTime;
 		}
 		
-		textTime = timer.ToString();
 		// The cast applies before the division, so 125.7 seconds becomes 125 and shows as 02:05.
 		minutes = (int) timer /60 ;
 		seconds = (int) timer % 60 ;
