@@ -20,9 +20,9 @@ public class RingController : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// Dis is called by name, so renaming it breaks this silently; it runs 0.1 s later,
+		// DisableDropPoint is called by name, so renaming it breaks this silently; it runs 0.1 s later,
 		// possibly after Update has already shown DropPoint.
-		Invoke ("Dis",0.1f);
+		Invoke ("DisableDropPoint",0.1f);
 		// Find sees only active objects and returns null otherwise; these assignments overwrite
 		// any Inspector values.
 		Pick1 = GameObject.Find ("Radar (1)");
@@ -48,7 +48,7 @@ public class RingController : MonoBehaviour {
 		}
 	}
 
-	void Dis(){
+	void DisableDropPoint(){
 		DropPoint.SetActive (false);
 	}
 
